@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine: objects, components and transforms, with only the members that
 // the game's scripts call. Messages (Awake, Start, Update, OnGUI, OnDestroy) are sent by Engine.
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
@@ -99,9 +100,12 @@ namespace UnityEngine
             return gameObject.components.OfType<T>().ToArray();
         }
 
-        internal virtual Component CopyTo(GameObject owner)
+        // Only public fields are serialized, so only they carry over; the rest start anew.
+        internal Component CopyTo(GameObject owner)
         {
-            Component c = (Component)MemberwiseClone();
+            Component c = (Component)Activator.CreateInstance(GetType());
+            foreach (FieldInfo f in GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
+                f.SetValue(c, f.GetValue(this));
             c.gameObject = owner;
             return c;
         }

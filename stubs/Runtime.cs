@@ -95,18 +95,11 @@ namespace UnityEngine
 
     public class Animator : Behaviour
     {
-        Dictionary<string, bool> bools = new Dictionary<string, bool>();
+        readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
 
         public void SetBool(string name, bool value) { bools[name] = value; }
 
         public bool GetBool(string name) { return bools.TryGetValue(name, out bool value) && value; }
-
-        internal override Component CopyTo(GameObject owner)
-        {
-            Animator a = (Animator)base.CopyTo(owner);
-            a.bools = new Dictionary<string, bool>(bools);
-            return a;
-        }
     }
 
     // Every clip is a blank placeholder of one second.
