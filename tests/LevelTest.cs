@@ -31,6 +31,11 @@ public abstract class LevelTest
             Engine.Step(Level.Frame);
     }
 
+    protected static AudioSource Sound(int index)
+    {
+        return SoundsEffect.Instance.GetComponents<AudioSource>()[index];
+    }
+
     protected static string[] Drawn()
     {
         return Engine.drawn.Select(d => d.text).ToArray();
