@@ -50,7 +50,7 @@ namespace UnityEngine
         public static void Step(float seconds)
         {
             Time.deltaTime = seconds;
-            List<MonoBehaviour> live = scene.ToList().SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
+            List<MonoBehaviour> live = scene.SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
             foreach (MonoBehaviour b in live.Where(b => !b.started && b.enabled))
             {
                 b.started = true;
