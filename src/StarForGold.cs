@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Collections.Generic;
 
 /// <summary>
 /// Holds a gold piece's money value and spawns sparkles on it at random intervals.
@@ -56,10 +55,6 @@ public class StarForGold : MonoBehaviour {
      // Integer Range gives 3 or 4 seconds before the first sparkle.
      delay = Random.Range(3, 5);
 	}
-
-    static Dictionary<string, int> jp;
-
-    static Dictionary<string, int> jq;
 
 	// Update is called once per frame
 	void Update () {
