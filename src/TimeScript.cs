@@ -128,9 +128,9 @@ public class TimeScript : MonoBehaviour
                 PlayerPrefs.SetInt("Score", Score.score);
                 PlayerPrefs.SetInt("Level", Score.currentLevel);
                 GoogleAnalytics.LogScreen("Win level "+Score.currentLevel+" Screen");
-                Instantiate((GameObject)Resources.Load("prefabs/Dark-BG"));
+                Instantiate(Resources.Load("prefabs/Dark-BG"));
 
-                Instantiate((GameObject)Resources.Load("prefabs/win"));
+                Instantiate(Resources.Load("prefabs/win"));
                 // The miner may exist under any of three names; the last branch assumes man(Clone)
                 // exists.
                 if (GameObject.Find("man") != null)
@@ -155,31 +155,31 @@ public class TimeScript : MonoBehaviour
                         {
                             case 1:
                                 newAchie = true;
-                                 Instantiate((GameObject)Resources.Load("NewAchie"));
+                                 Instantiate(Resources.Load("NewAchie"));
                                  break;
                             case 15:
                                  newAchie = true;
-                                 Instantiate((GameObject)Resources.Load("NewAchie"));
+                                 Instantiate(Resources.Load("NewAchie"));
                                  break;
                             case 30:
                                  newAchie = true;
-                                 Instantiate((GameObject)Resources.Load("NewAchie"));
+                                 Instantiate(Resources.Load("NewAchie"));
                                  break;
                             case 45:
                                  newAchie = true;
-                                 Instantiate((GameObject)Resources.Load("NewAchie"));
+                                 Instantiate(Resources.Load("NewAchie"));
                                  break;
                             case 60:
                                  newAchie = true;
-                                 Instantiate((GameObject)Resources.Load("NewAchie"));
+                                 Instantiate(Resources.Load("NewAchie"));
                                  break;
                             case 80:
                                  newAchie = true;
-                                 Instantiate((GameObject)Resources.Load("NewAchie"));
+                                 Instantiate(Resources.Load("NewAchie"));
                                  break;
                             case 100:
                                  newAchie = true;
-                                 Instantiate((GameObject)Resources.Load("NewAchie"));
+                                 Instantiate(Resources.Load("NewAchie"));
                                  break;
                             default:
                                 break;
@@ -203,8 +203,8 @@ public class TimeScript : MonoBehaviour
                
                 GoogleAnalytics.LogScreen("Lose level "+Score.currentLevel+" Screen");
                 paused = true;
-                Instantiate((GameObject)Resources.Load("prefabs/Dark-BG"));
-                Instantiate((GameObject)Resources.Load("prefabs/lose"), new Vector3(0,1, 0), Quaternion.identity);
+                Instantiate(Resources.Load("prefabs/Dark-BG"));
+                Instantiate(Resources.Load("prefabs/lose"), new Vector3(0,1, 0), Quaternion.identity);
                 if (GameObject.Find("man") != null)
                 {
                     GameObject.Find("man").GetComponent<Animator>().enabled = false;
