@@ -257,7 +257,7 @@ public class TimeScript : MonoBehaviour
             {
                 // All GUI rects are laid out for an 800x480 screen and scaled to the real
                 // resolution.
-                GUI.matrix = Matrix4x4.TRS(new Vector3(0, 0, 0), Quaternion.identity, new Vector3(Screen.width / 800.0f, Screen.height / 480.0f, 1.0f));
+                GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(Screen.width / 800.0f, Screen.height / 480.0f, 1.0f));
                 if (!isWin)
                 {
                     if (GUI.Button(new Rect(273, 380, 82f, 82f), string.Empty, moreStyle))
@@ -286,7 +286,7 @@ public class TimeScript : MonoBehaviour
                 }
             }
         }
-        GUI.matrix = Matrix4x4.TRS(new Vector3(0, 0, 0), Quaternion.identity, new Vector3(Screen.width / 800.0f, Screen.height / 480.0f, 1.0f));
+        GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(Screen.width / 800.0f, Screen.height / 480.0f, 1.0f));
         GUI.Label(new Rect(637, 0, 155, 45), string.Empty, LevelBGStyle);
         GUI.Label(new Rect(641, 45, 122, 54), string.Empty, TimeBGStyle);
         // The pause button is hidden once paused, so pause cannot stack.

@@ -22,7 +22,7 @@ public class batMenuController : MonoBehaviour {
             axit_y_bat = Random.Range(-1.4f, 0.5f);
 
             transform.position = new Vector3(4.5f, axit_y_bat, 0);
-            transform.rotation = Quaternion.Euler(new Vector3(0, 0, 0));
+            transform.rotation = Quaternion.identity;
             delay = Random.Range(1, 4);
         }
 
