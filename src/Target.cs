@@ -8,7 +8,7 @@ public class Target : MonoBehaviour
     public GUIStyle playStyle;
 
     Camera mainCamera;
-    Vector3 screenPos;
+    Vector3 labelPosition;
     void Awake()
     {
         Instantiate(Resources.Load("prefabs/SoundsEffect"));
@@ -36,7 +36,7 @@ public class Target : MonoBehaviour
         }
     }
     public GUIStyle fontStyle;
-    GameObject xx;
+    GameObject labelAnchor;
     void Start()
     {
          GoogleAnalytics.LogScreen("Target Screen");
@@ -44,7 +44,7 @@ public class Target : MonoBehaviour
         Screen.fullScreen = true;
         Screen.orientation = ScreenOrientation.Landscape;
         mainCamera = GameObject.FindGameObjectWithTag("MainCamera").GetComponent<Camera>();
-        xx = GameObject.Find("xxx");
+        labelAnchor = GameObject.Find("xxx");
     }
 
     /// <summary>
@@ -68,7 +68,7 @@ public class Target : MonoBehaviour
 
     void Update()
     {
-        screenPos = xx.transform.position;
+        labelPosition = labelAnchor.transform.position;
     }
 
     void OnGUI()
@@ -76,6 +76,6 @@ public class Target : MonoBehaviour
         GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(Screen.width / 800f, Screen.height / 480f, 1f));
         // Maps world coordinates to the 800x480 GUI space at 100 pixels per unit, centred at (400,
         // 240).
-        GUI.Label(new Rect(100 * screenPos.x + 400, -100 * screenPos.y + 240, 100, 40), MoneyFomat(Score.scoreTargetEndless) + " $", fontStyle);
+        GUI.Label(new Rect(100 * labelPosition.x + 400, -100 * labelPosition.y + 240, 100, 40), MoneyFomat(Score.scoreTargetEndless) + " $", fontStyle);
     }
 }
