@@ -7,7 +7,7 @@ public class Star2 : MonoBehaviour {
 
     bool zoom;
     float delay;
-    float t;
+    float angle;
 	// Use this for initialization
 	void Start () {
         zoom = true;
@@ -15,8 +15,8 @@ public class Star2 : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-        t += 200 * Time.deltaTime;
-        transform.rotation = Quaternion.Euler(new Vector3(0, 0, t));
+        angle += 200 * Time.deltaTime;
+        transform.rotation = Quaternion.Euler(new Vector3(0, 0, angle));
         // Rotation keeps running during the pause; only the scaling waits.
         if (delay > 0)
         {
